@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public partial class Quadrantsmanager : MonoBehaviour
+{
+    public static Quadrantsmanager instance;
+    void Awake()
+    {
+        instance = this;
+    }
+
+    /// <summary>
+    /// Used when the player leaves a quadrant so that no area stays hidden.
+    /// </summary>
+    public void AllQuadrantsActive(bool val)
+    {
+        for (int i = 0; i < quadrants.Length; i++)
+        {
+            quadrants[i].SetActive(val);
+        }
+    }
+}
