@@ -1,6 +1,7 @@
 using UnityEngine;
 public partial class CheckDailyBonuns : MonoBehaviour
 {
+    public GameObject DailyBonus;
 
     /// <summary>
     /// Cached in Awake so ShowRewardButton can reach the panel's controller; DailyBonus is read in

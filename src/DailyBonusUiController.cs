@@ -15,6 +15,7 @@ public partial class DailyBonusUiController : MonoBehaviour
     public List<int> RewardAmount;
 
     public AudioClip CoinSound;
+    public GameObject CoinsEffect;
     // Start is called before the first frame update
     void Start()
     {

@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class Quadrantsmanager : MonoBehaviour
 {
     public static Quadrantsmanager instance;
+    public GameObject[] quadrants;
     void Awake()
     {
         instance = this;
