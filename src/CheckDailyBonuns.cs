@@ -98,14 +98,14 @@ public partial class CheckDailyBonuns : MonoBehaviour
 
         PlayerPrefs.SetInt("CurrentGiftCollected", Current + 1);
 
-        int cash = PlayerPrefs.GetInt("TotalCash",0);
+        int cash = PlayerPrefs.GetInt(GameConfiguration.gameCashKey,0);
 
         cash = cash + reward;
 
-        PlayerPrefs.SetInt("TotalCash", cash);
+        PlayerPrefs.SetInt(GameConfiguration.gameCashKey, cash);
 
         // This re-read value is never used after it is assigned.
-        cash = PlayerPrefs.GetInt("TotalCash", 0);
+        cash = PlayerPrefs.GetInt(GameConfiguration.gameCashKey, 0);
        
         // Current is the value read before the increment, so collecting day 7 (Current 6) wraps
         // the index back to 0 instead of leaving 7.

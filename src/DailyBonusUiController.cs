@@ -77,7 +77,7 @@ public partial class DailyBonusUiController : MonoBehaviour
 
     public void RewardCollected_Day1()
     {
-        // RewardCollected also adds the amount to the TotalCash pref; ShowCoins_Effect_And_Sound
+        // RewardCollected also adds the amount to the Cash pref; ShowCoins_Effect_And_Sound
         // then adds it again to the gold pref, so each claim credits two separate keys.
         refCheckDailyBonus.RewardCollected(RewardAmount[0]);
         RewardImages[0].gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);

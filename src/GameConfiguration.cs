@@ -276,6 +276,6 @@ public class GameConfiguration : MonoBehaviour {
 
 	static void SpendCurrency ()
 	{
-        
+        currentCash = GetIntegerGameKeyValue(gameCashKey);
     }
 }

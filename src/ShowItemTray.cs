@@ -14,8 +14,6 @@ public class ShowItemTray : MonoBehaviour
 
     public void ShowHideBtn()
     {
-        // The flag is set to true by either handler and never reset, so every call after the first
-        // goes to ShowBtnClicked.
         if(isPlayedOnce)
             ShowBtnClicked();
         else
@@ -24,7 +22,7 @@ public class ShowItemTray : MonoBehaviour
 
     public void ShowBtnClicked()
     {
-        isPlayedOnce = true;
+        isPlayedOnce = false;
     }
     public void HideBtnClicked()
     {
