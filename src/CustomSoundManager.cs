@@ -21,12 +21,14 @@ public class CustomSoundManager : MonoBehaviour
                 if (auidoSource.clip != MainMenuBgSound)
                 {
                     auidoSource.clip = MainMenuBgSound;
+                    auidoSource.Play();
                 }
                 break;
             case "GamePlay":
                 if (auidoSource.clip != GameplayBgSound)
                 {
                     auidoSource.clip = GameplayBgSound;
+                    auidoSource.Play();
                 }
                 break;
 

@@ -18,6 +18,7 @@ public class GameConfiguration : MonoBehaviour {
 	public static string sensitivityKey = "sensitivity";
 
 	public static string missionStartKey = "missionStart";
+	public static string missionTimeSetKey = "missionTimeSet";
 	public static string currentPlayingMissionKey = "currentPlayingMissionKey";
 	public static string isPlayingMission = "isPlayingMission";
 
@@ -152,10 +153,8 @@ public class GameConfiguration : MonoBehaviour {
 	}
 
 	public static void startMission(){
-		// The same key holds both a string timestamp and an integer flag; PlayerPrefs stores them
-		// as separate typed values.
 		SetStringGameKeyValue (missionStartKey, System.DateTime.Now.ToString(FMT));
-		SetIntegerGameKeyValue (missionStartKey, 1);
+		SetIntegerGameKeyValue (missionTimeSetKey, 1);
 		SetIntegerGameKeyValue (currentWaitingMissionKey, -1);
 		SetIntegerGameKeyValue (isWaitingForNewMision, 0);
 	}
@@ -170,7 +169,7 @@ public class GameConfiguration : MonoBehaviour {
 	}
 
 	public static bool timeAlreadySet(){
-		if (GetIntegerGameKeyValue (missionStartKey) == 0) {
+		if (GetIntegerGameKeyValue (missionTimeSetKey) == 0) {
 			return false;
 		} else {
 			return true;
@@ -233,7 +232,7 @@ public class GameConfiguration : MonoBehaviour {
 		SetIntegerGameKeyValue (currentWaitingMissionKey, 0);
 		SetIntegerGameKeyValue (currentPlayingMissionKey, -1);
 		SetIntegerGameKeyValue (isPlayingMission, 0);
-		SetIntegerGameKeyValue (missionStartKey, 0);
+		SetIntegerGameKeyValue (missionTimeSetKey, 0);
 		// Writing "null" restores the unset marker so the next start-time read records a fresh
 		// time.
 		SetStringGameKeyValue (missionStartKey, "null");

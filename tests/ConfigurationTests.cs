@@ -58,9 +58,11 @@ public class ConfigurationTests : SceneTest
         Assert.Equal(4, playing);
         Assert.Equal(4, GameConfiguration.currentMission());
         Assert.True(GameConfiguration.timeAlreadySet());
+        Assert.NotEqual("null", GameConfiguration.GetStringGameKeyValue(GameConfiguration.missionStartKey));
 
         GameConfiguration.SetStringGameKeyValue(GameConfiguration.missionStartKey, DateTime.Now.AddSeconds(-90.5).ToString("O"));
         Assert.Equal(90, GameConfiguration.CalculateTimeDifference());
+        Assert.True(GameConfiguration.timeAlreadySet());
     }
 
     [Fact]

@@ -47,10 +47,12 @@ public class WorldTests : SceneTest
         CustomSoundManager music = Add<CustomSoundManager>();
         music.auidoSource = music.gameObject.AddComponent<AudioSource>();
         music.auidoSource.clip = new AudioClip { name = "Before" };
+        music.auidoSource.Play();
         music.MainMenuBgSound = new AudioClip { name = "Menu" };
         music.GameplayBgSound = new AudioClip { name = "Gameplay" };
         Send("Update");
         Assert.Equal(clip, music.auidoSource.clip.name);
+        Assert.True(music.auidoSource.isPlaying);
     }
 
     [Theory]

@@ -139,36 +139,39 @@ namespace UnityEngine
         public static void Log(object message) => System.Console.WriteLine(message);
     }
 
-    // Kept in memory; each type keeps its own values, so one key can hold an int and a string.
+    // Kept in memory, one value per key as the engine keeps them: a write of another type replaces
+    // the value, and a read of another type than the stored one gives the default.
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        static readonly Dictionary<string, string> strings = new Dictionary<string, string>();
+        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-        public static bool HasKey(string key) => ints.ContainsKey(key) || floats.ContainsKey(key) || strings.ContainsKey(key);
-        public static int GetInt(string key, int defaultValue = 0) => ints.GetValueOrDefault(key, defaultValue);
-        public static void SetInt(string key, int value) => ints[key] = value;
-        public static float GetFloat(string key, float defaultValue = 0f) => floats.GetValueOrDefault(key, defaultValue);
-        public static void SetFloat(string key, float value) => floats[key] = value;
-        public static string GetString(string key, string defaultValue = "") => strings.GetValueOrDefault(key, defaultValue);
-        public static void SetString(string key, string value) => strings[key] = value;
+        static T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out object value) && value is T typed ? typed : defaultValue;
+
+        public static bool HasKey(string key) => values.ContainsKey(key);
+        public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
+        public static void SetInt(string key, int value) => values[key] = value;
+        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue);
+        public static void SetFloat(string key, float value) => values[key] = value;
+        public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
+        public static void SetString(string key, string value) => values[key] = value;
         public static void Save() { }
 
-        public static void DeleteAll()
-        {
-            ints.Clear();
-            floats.Clear();
-            strings.Clear();
-        }
+        public static void DeleteAll() => values.Clear();
     }
 
     public class AudioClip : Object { }
 
     public class AudioSource : Component
     {
-        public AudioClip clip;
+        AudioClip assignedClip;
         public bool isPlaying { get; private set; }
+
+        // Assigning a clip stops what was playing, as in the engine.
+        public AudioClip clip
+        {
+            get => assignedClip;
+            set { assignedClip = value; isPlaying = false; }
+        }
 
         public void Play() => isPlaying = true;
 
