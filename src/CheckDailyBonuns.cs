@@ -1,5 +1,5 @@
 using UnityEngine;
-public partial class CheckDailyBonuns : MonoBehaviour
+public class CheckDailyBonuns : MonoBehaviour
 {
     public GameObject DailyBonus;
 

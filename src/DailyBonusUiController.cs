@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 
-public partial class DailyBonusUiController : MonoBehaviour
+public class DailyBonusUiController : MonoBehaviour
 {
    /// <summary>
    /// RewardImages and RewardAmount must each hold at least seven entries; child 0 of each button

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Quadrantsmanager : MonoBehaviour
+public class Quadrantsmanager : MonoBehaviour
 {
     public static Quadrantsmanager instance;
     public GameObject[] quadrants;
