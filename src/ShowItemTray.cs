@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class ShowItemTray : MonoBehaviour
 {
     public Button showBtn;
-    bool isPlayedOnce;
+    bool isHidden;
     private void Awake()
     {
         DontDestroyOnLoad(gameObject);
@@ -14,7 +14,7 @@ public class ShowItemTray : MonoBehaviour
 
     public void ShowHideBtn()
     {
-        if(isPlayedOnce)
+        if(isHidden)
             ShowBtnClicked();
         else
             HideBtnClicked();
@@ -22,10 +22,10 @@ public class ShowItemTray : MonoBehaviour
 
     public void ShowBtnClicked()
     {
-        isPlayedOnce = false;
+        isHidden = false;
     }
     public void HideBtnClicked()
     {
-        isPlayedOnce = true;
+        isHidden = true;
     }
 }

@@ -136,11 +136,11 @@ public class WorldTests : SceneTest
         Send("Awake");
         SceneManager.LoadScene("mainmenu");
         Assert.True(tray);
-        FieldInfo shown = typeof(ShowItemTray).GetField("isPlayedOnce", BindingFlags.NonPublic | BindingFlags.Instance);
+        FieldInfo hidden = typeof(ShowItemTray).GetField("isHidden", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (bool expected in new[] { true, false, true })
         {
             tray.ShowHideBtn();
-            Assert.Equal(expected, shown.GetValue(tray));
+            Assert.Equal(expected, hidden.GetValue(tray));
         }
     }
 }
