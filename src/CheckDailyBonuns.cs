@@ -104,8 +104,6 @@ public class CheckDailyBonuns : MonoBehaviour
 
         PlayerPrefs.SetInt(GameConfiguration.gameCashKey, cash);
 
-        // This re-read value is never used after it is assigned.
-        cash = PlayerPrefs.GetInt(GameConfiguration.gameCashKey, 0);
        
         // Current is the value read before the increment, so collecting day 7 (Current 6) wraps
         // the index back to 0 instead of leaving 7.

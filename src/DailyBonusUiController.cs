@@ -163,7 +163,7 @@ public class DailyBonusUiController : MonoBehaviour
 
         AudioSource.PlayClipAtPoint(CoinSound, Camera.main.transform.position);
 
-        print(("particle has been shown"));
+        print("particle has been shown");
 
 
         // The effect is removed after two seconds whether or not its particles have finished.

@@ -220,11 +220,9 @@ public class GameConfiguration : MonoBehaviour {
 	}
 
 	public static int CalculateTimeDifference(){
-		int time = 0;
 		System.TimeSpan difference = System.DateTime.Now.Subtract (getStartMissionTime());
 		// The cast truncates, so 59.9 seconds counts as 59.
-		time = (int)difference.TotalSeconds;
-		return time;
+		return (int)difference.TotalSeconds;
 	}
 
 	public static void resetGame(){
